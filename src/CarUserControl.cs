@@ -243,9 +243,8 @@ public class CarUserControl : MonoBehaviour
         PlayerBikeText = Resources.LoadAll<Texture2D>("BikePlayer");
 		PlayerHelmText = Resources.LoadAll<Texture2D>("Helmets");
 
-		// A stored value of exactly 1 means this vehicle still needs its first save. A missing key
-		// reads as 0, so the first-save branch runs only when the flag has been set to 1.
-		FirstSave = PlayerPrefs.GetInt("Car_" + VehicleID + "_FirstSave") == 1 ? true : false;
+		// A stored 1, or a missing key, means this vehicle still needs its first save.
+		FirstSave = PlayerPrefs.GetInt("Car_" + VehicleID + "_FirstSave", 1) == 1 ? true : false;
 		
 		// Order matters here. SaveCar runs before LoadCar so the field defaults (Selected* = 1,
 		// Bought_*_1 = true) are written first. Without this, LoadCar would read missing keys as
@@ -529,6 +528,14 @@ public class CarUserControl : MonoBehaviour
         Bought_Neon_8 = PlayerPrefs.GetInt("Car_" + VehicleID + "Bought_Neon_8") == 1 ? true : false;
         Bought_Neon_9 = PlayerPrefs.GetInt("Car_" + VehicleID + "Bought_Neon_9") == 1 ? true : false;
         Bought_Neon_10 = PlayerPrefs.GetInt("Car_" + VehicleID + "Bought_Neon_10") == 1 ? true : false;
+
+        // BackToOriginal goes back to what was loaded.
+        OriginalSelectedPaint = SelectedPaint;
+        OriginalSelectedDecals = SelectedDecals;
+        OriginalSelectedWheels = SelectedWheels;
+        OriginalSelectedWheelsColor = SelectedWheelsColor;
+        OriginalSelectedGlass = SelectedGlass;
+        OriginalSelectedNeon = SelectedNeon;
     }
 
     /// <summary>
@@ -903,6 +910,7 @@ public class CarUserControl : MonoBehaviour
 
     public void LightSwitch()
     {
-       
+        LightsOn = !LightsOn;
+        TempLight.SetActive(LightsOn);
     }
 }

@@ -19,7 +19,13 @@ public class Highscore : MonoBehaviour {
         get_scores();
 	}
 
-    void get_scores() { }
+    // The four best scores that Save_score.SaveScores keeps, best first.
+    void get_scores() {
+        num1 = PlayerPrefs.GetInt("HighScore_1");
+        num2 = PlayerPrefs.GetInt("HighScore_2");
+        num3 = PlayerPrefs.GetInt("HighScore_3");
+        num4 = PlayerPrefs.GetInt("HighScore_4");
+    }
 
 	// Update is called once per frame
 	void Update () {

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /* Handles Data Saving and Shaders for body and neon*/
-public class VehicleCustomization : MonoBehaviour {
+public class VehicleCustomization : MonoBehaviour, IVehicleUserControl {
 
 	[HideInInspector]
 	public float h = 0;
@@ -70,8 +70,7 @@ public class VehicleCustomization : MonoBehaviour {
 	public int SelectedNeon=1;
 	
 	/// <summary>
-	/// These values are restored by BackToOriginal; nothing shown here sets them from the saved
-	/// data.
+	/// These values are restored by BackToOriginal; LoadVehicle sets them from the saved data.
 	/// </summary>
 	[HideInInspector]
 	public int OriginalSelectedPaint=1;			//Use this to backup the stuff on the car.
@@ -259,9 +258,9 @@ public class VehicleCustomization : MonoBehaviour {
 				TempCarDecals[int.Parse(Temp[i].name.Substring(Temp[i].name.Length-2))]=Temp[i];
 			}
 			
-		// A stored 1 under Prefix+id+"_FirstSave" means this car has never been saved. Any other
-		// value, including a missing key, reads as not first.
-		FirstSave=(PlayerPrefs.GetInt(VehicleConfig.Prefix+VehicleID+"_FirstSave")==1)?true:false;
+		// A stored 1 under Prefix+id+"_FirstSave", or a missing key, means this car has never been
+		// saved.
+		FirstSave=(PlayerPrefs.GetInt(VehicleConfig.Prefix+VehicleID+"_FirstSave",1)==1)?true:false;
 		if (FirstSave){
 			FirstSave=false;
 			Debug.Log("First Save "+VehicleConfig.Prefix+": "+VehicleID);
@@ -310,10 +309,8 @@ public class VehicleCustomization : MonoBehaviour {
 			// The wheel field is fetched by name through reflection. Renaming the public Wheel_
 			// fields breaks this lookup at run time, not at compile time.
 			GameObject Holder = (GameObject) this.GetType().GetField("Wheel_"+Q).GetValue(this);
-			// Only Wheel_1 to Wheel_(childCount-1) are switched off, so a holder is expected to
-			// have one extra child that is not a variant. With 15 children, Wheel_1 to Wheel_14
-			// are hidden.
-			for (int i =1; i<=Holder.transform.childCount-1;i++)
+			// Every variant Wheel_1 to Wheel_(childCount) is switched off.
+			for (int i =1; i<=Holder.transform.childCount;i++)
 			{
 				Holder.transform.FindChild("Wheel_"+i).gameObject.SetActive(false);			
 			}
@@ -525,6 +522,12 @@ public class VehicleCustomization : MonoBehaviour {
 		Bought_Neon_8 = (PlayerPrefs.GetInt(VehicleConfig.Prefix+VehicleID+"Bought_Neon_8")==1)?true:false;
 		Bought_Neon_9 = (PlayerPrefs.GetInt(VehicleConfig.Prefix+VehicleID+"Bought_Neon_9")==1)?true:false;
 		Bought_Neon_10 = (PlayerPrefs.GetInt(VehicleConfig.Prefix+VehicleID+"Bought_Neon_10")==1)?true:false;
+		OriginalSelectedPaint=SelectedPaint;
+		OriginalSelectedDecals=SelectedDecals;
+		OriginalSelectedWheels=SelectedWheels;
+		OriginalSelectedWheelsColor=SelectedWheelsColor;
+		OriginalSelectedGlass=SelectedGlass;
+		OriginalSelectedNeon=SelectedNeon;
 	}
 	
 	/// <summary>
