@@ -6,7 +6,7 @@ using UnityEngine;
 GameObject[] first = Scenes.Menu();
 Scenes.Frames(10);
 MenuSongScript song = first[1].GetComponent<MenuSongScript>();
-Console.WriteLine("Menu: " + song.MenuSongSoundSource.clip.name + " plays at " + song.MenuSongSoundSource.volume);
+Console.WriteLine("Menu: " + song.MenuSongSoundSource.clip.name + " playing " + song.MenuSongSoundSource.isPlaying + " at " + song.MenuSongSoundSource.volume);
 Scenes.Load(0, "MainMenu");
 GameObject[] copies = Scenes.Menu();
 Scenes.Frames(1);

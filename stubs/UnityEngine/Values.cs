@@ -30,10 +30,8 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-	}
+	// Rotations are only carried from one object to another.
+	public struct Quaternion { }
 
 	public struct Color
 	{
