@@ -5,8 +5,8 @@ public class RandomCarTexture : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// Integer Range excludes 6, giving 0 to 5.
-		int Value = Random.Range(0,6);
+		// Integer Range excludes 6, giving 1 to 5.
+		int Value = Random.Range(1,6);
 			if(Value == 0)
 				Value = 1;
 			if(Value == 6)

@@ -430,7 +430,7 @@ public class level_complete : MonoBehaviour {
 								// After the first level played, the player goes straight to the
 								// garage if the menu settings have one, otherwise to level select.
 								// In any other case clicks are enabled.
-								if(saves.FirstTimePlaying && !MS.ContinueAfterFristLevel){
+								if(saves.FirstTimePlaying && (MS == null || !MS.ContinueAfterFristLevel)){
 									if(MS != null && MS.HasGarage){
 										saves.FirstTimePlaying = false;
 										saves.level_comp = false;
@@ -474,7 +474,7 @@ public class level_complete : MonoBehaviour {
 
 							GameObject GameSceneManager = GameObject.Find("GoogleGamesManager");
 							SC_Count = 5;
-							if(saves.FirstTimePlaying && !MS.ContinueAfterFristLevel){
+							if(saves.FirstTimePlaying && (MS == null || !MS.ContinueAfterFristLevel)){
 									if(MS != null && MS.HasGarage){
 										saves.FirstTimePlaying = false;
 										saves.level_comp = false;
@@ -606,7 +606,7 @@ public class level_complete : MonoBehaviour {
 			PlayerPrefs.SetInt("PopOpen", 1);
 			// Level 25 shows the game-complete screen instead of the normal finish screen, except
 			// when levels are random.
-			if(saves.current_lvl == 25 && !MS.RandomLevels){
+			if(saves.current_lvl == 25 && (MS == null || !MS.RandomLevels)){
 				GameCompleteScreen.SetActive(true);
 			}else{
 				LevelFinishScreen.SetActive(true);

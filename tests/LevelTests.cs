@@ -7,10 +7,11 @@ public class LevelTests : SceneTest {
 	level_complete result;
 	Save_score saves;
 
-	// A menu's settings carried into a game level, as the game does.
-	void Level (int level = 1) {
+	// A menu's settings carried into a game level, as the game does, or a level played alone.
+	void Level (int level = 1, bool menu = true) {
 		PlayerPrefs.SetInt("current_lvl", level);
-		Scenes.Menu();
+		if (menu)
+			Scenes.Menu();
 		result = Scenes.Level();
 		saves = result.saves;
 		Scenes.Frames(1);
@@ -81,22 +82,27 @@ public class LevelTests : SceneTest {
 	[Theory]
 	[InlineData(false, "NGUI_GameCompleteScreen")]
 	[InlineData(true, "NGUI_LevelFinishedScreen")]
-	public void LevelTwentyFiveCompletesTheGameUnlessLevelsAreRandom (bool random, string screen) {
-		Level(25);
-		GameObject.Find("MENU_SETTINGS").GetComponent<MenuSettings>().RandomLevels = random;
+	[InlineData(null, "NGUI_GameCompleteScreen")]
+	public void LevelTwentyFiveCompletesTheGameUnlessLevelsAreRandom (bool? random, string screen) {
+		Level(25, random != null);
+		if (random != null)
+			GameObject.Find("MENU_SETTINGS").GetComponent<MenuSettings>().RandomLevels = random.Value;
 		Finish(100, 0, false);
 		Assert.NotNull(GameObject.Find(screen));
 		Assert.True(result.CanClick);
 	}
 
 	[Theory]
-	[InlineData(true, 1)]
-	[InlineData(false, 2)]
-	public void FirstLevelGoesToTheGarageOrTheLevelSelect (bool garage, int scene) {
-		Level();
-		GameObject.Find("MENU_SETTINGS").GetComponent<MenuSettings>().HasGarage = garage;
+	[InlineData(true, false, 1)]
+	[InlineData(false, false, 2)]
+	[InlineData(null, false, 2)]
+	[InlineData(null, true, 2)]
+	public void FirstLevelGoesToTheGarageOrTheLevelSelect (bool? garage, bool failed, int scene) {
+		Level(1, garage != null);
+		if (garage != null)
+			GameObject.Find("MENU_SETTINGS").GetComponent<MenuSettings>().HasGarage = garage.Value;
 		saves.FirstTimePlaying = true;
-		Finish(100, 0, false);
+		Finish(100, 0, failed);
 		Assert.Equal(scene, Application.loadedLevel);
 		Assert.False(saves.FirstTimePlaying || result.CanClick);
 	}
