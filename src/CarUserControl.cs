@@ -212,14 +212,10 @@ public class CarUserControl : MonoBehaviour
         // The ID is taken from the two characters at positions 4 and 5 of the object name. For
         // example, "Car_12..." gives "12", so VehicleID is 12. The name must be at least 6
         // characters long, or Substring throws before any fallback runs.
-        if (int.TryParse(this.gameObject.name.Substring(
+        if (!int.TryParse(this.gameObject.name.Substring(
 			4,
 			2
 		), out VehicleID))
-        {
-            VehicleID = VehicleID;
-        }
-        else
         {
             // Fallback for names whose characters 4 and 5 are not a number. Names beginning with
             // "Truck" skip this branch, so VehicleID keeps its default of 0. Substring(0, 5) needs
