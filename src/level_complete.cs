@@ -411,9 +411,9 @@ public class level_complete : MonoBehaviour {
 							// For example, a score of 500 with 3 stars gives 500 × 1.3 = 650. With
 							// no stars the score is kept as it is.
 							if(saves.level_comp){
-								float X = (1.0f + ((float)saves.StarsCollected/10.0f));
+								float StarMultiplier = 1.0f + saves.StarsCollected/10.0f;
 								if(saves.StarsCollected > 0)
-									Tot = Tot * X;
+									Tot = Tot * StarMultiplier;
 								
 								CTotal.GetComponent<UILabel>().text = ""+Mathf.CeilToInt(Tot);
 								// The rounded total replaces current_score before saving, so the
@@ -457,9 +457,9 @@ public class level_complete : MonoBehaviour {
 						}else if(SC_Count == 4){
 							// A failed level gets the star bonus and then keeps only 10 percent.
 							// For example, 500 with 3 stars gives 650, then 65.
-							float X = (1.0f + ((float)saves.StarsCollected/10.0f));
+							float StarMultiplier = 1.0f + saves.StarsCollected/10.0f;
 							if(saves.StarsCollected > 0)
-								Tot = Tot * X;
+								Tot = Tot * StarMultiplier;
 							
 							if(saves.level_failed)
 								Tot = Tot * 0.1f;
