@@ -9,7 +9,7 @@ public class MenuSongScript : MonoBehaviour {
 
 
 	public  float ran ;
-	int tt;
+	int frameCount;
 	
 	// Called before start once
 	void Awake()
@@ -57,10 +57,10 @@ public class MenuSongScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// tt counts 0 to 6, so this block runs once every seventh frame.
-		if( tt > 5 )
+		// frameCount counts 0 to 6, so this block runs once every seventh frame.
+		if( frameCount > 5 )
 		{
-			tt = 0;
+			frameCount = 0;
 			// Following the camera keeps 3D distance falloff from lowering the music.
 			transform.position = Camera.main.transform.position;
 			
@@ -101,7 +101,7 @@ public class MenuSongScript : MonoBehaviour {
 		}
 		else
 		{
-			tt ++;
+			frameCount ++;
 		}
 	}
 
