@@ -4,12 +4,4 @@ public class CityTileScript : MonoBehaviour {
 	
 	public int TileNumber;
 	public int CityTile;
-	
-	/// <summary>
-	/// Unity creates components itself; add with AddComponent, not new.
-	/// </summary>
-	public CityTileScript()
-	{
-	
-	}
 }
